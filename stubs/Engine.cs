@@ -192,9 +192,11 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
+			// Queued when it first yields, so a routine started inside another one waits before it.
 			var co = new Coroutine { owner = this, routine = routine };
-			Engine.routines.Add(co);
 			Engine.Step(co);
+			if (!co.done)
+				Engine.routines.Add(co);
 			return co;
 		}
 
