@@ -91,6 +91,7 @@ public static class Scenes
 		GameObject g = Obj(name, parent, x, y, tag: "Wall");
 		Collider(g, 0.4f).enabled = open;
 		Add<tk2dSpriteAnimator>(g);
+		Add<SpikeControl>(g);
 		return g;
 	}
 

@@ -15,8 +15,8 @@ public class BestScoreControl : MonoBehaviour {
 		if(drunk)drunkString = "Drunk";
 		else drunkString = string.Empty;
 		worldNrString = ((ArenaControl)FindObjectOfType(typeof(ArenaControl))).worldNrString;
-		// Seeds the record with 0 the first time this world and variant key is read.
-		if(!PlayerPrefs.HasKey("Best" + worldNrString+drunkString))PlayerPrefs.SetInt ("Best" + worldNrString+drunkString, 0);
+		// Seeds the record with -1 (no record yet) the first time this world and variant key is read.
+		if(!PlayerPrefs.HasKey("Best" + worldNrString+drunkString))PlayerPrefs.SetInt ("Best" + worldNrString+drunkString, -1);
 		Refresh (PlayerPrefs.GetInt ("Best" + worldNrString+drunkString));
 	}
 	

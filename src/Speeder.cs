@@ -15,11 +15,8 @@ public class Speeder : MonoBehaviour
 		canSpeedUp = b;
 	}
 	
-	/// <summary>
-	/// Returns CanSpeedUp as a delegate bound to this instance, letting others set the flag.
-	/// </summary>
-	public System.Action<bool> GetCanSpeedUp ()
+	public bool GetCanSpeedUp ()
 	{
-		return CanSpeedUp;
+		return canSpeedUp;
 	}
 }
