@@ -37,6 +37,7 @@ public static class Play
 	public static Vector3 Player { get { return Find("Player").transform.position; } }
 
 	public static float Distance(string name) { return (Player - Find(name).transform.position).magnitude; }
+	public static Transform Newest { get { SpawnPool pool = PoolManager.Pools["pool"]; return pool[pool.Count - 1].Find("circle"); } }
 
 	public static void Until(Func<bool> condition, float seconds = 5)
 	{
@@ -47,9 +48,11 @@ public static class Play
 
 	// Rides on until the circle is within reach, then taps to cross onto it; what the player
 	// touches there counts in the next frame.
-	public static void CrossTo(string circle)
+	public static void CrossTo(string circle) { CrossTo(Find(circle).transform); }
+
+	public static void CrossTo(Transform circle)
 	{
-		Until(() => Distance(circle) < 6.2f);
+		Until(() => (Player - circle.position).magnitude < 6.2f);
 		Tap();
 		Engine.Frame();
 	}
