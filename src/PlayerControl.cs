@@ -71,7 +71,7 @@ public class PlayerControl : MonoBehaviour {
 		renderer.enabled = b;
 	}
 	
-	// While dying the arena is moved back to the checkpoint; nothing touched on the way counts.
+	// A dying player is not killed again by what it touches on the way back to the checkpoint.
 	public void Dying (bool b)
 	{
 		dying = b;
@@ -79,14 +79,13 @@ public class PlayerControl : MonoBehaviour {
 	
 	void OnTriggerEnter (Collider other)
 	{
-		if(dying)return;
 		if(other.tag == "Circle")contactedCircle = other.transform;
 		Contact (other, true);
 	}
 	
 	void OnTriggerExit (Collider other)
 	{
-		if(!dying)Contact (other, false);
+		Contact (other, false);
 	}
 	
 	protected virtual void Contact (Collider other, bool on)
@@ -102,7 +101,7 @@ public class PlayerControl : MonoBehaviour {
 			else arenaControl.GigantContactOff ();
 		}
 		if(!on)return;
-		if(other.tag == "Wall")arenaControl.StartCoroutine (arenaControl.Die ());
+		if(other.tag == "Wall" && !dying)arenaControl.StartCoroutine (arenaControl.Die ());
 		SaveControl save = (SaveControl)other.GetComponent (typeof(SaveControl));
 		if(save)
 		{

@@ -7,31 +7,32 @@ using UnityEngine;
 public class PlayerControlEndless : PlayerControl {
 
 	private ArenaControlEndless arenaControlEndless;
+	private bool restarting;
 	
 	void Awake ()
 	{
 		arenaControlEndless = (ArenaControlEndless)transform.parent.GetComponent (typeof(ArenaControlEndless));
 	}
 	
-	// The arena is moved back to the first circle while hidden; what the player touches counts
-	// again once it is shown.
+	// The arena is moved back to the first circle while hidden; touching that circle is no
+	// contact with another one, so circles count again once the player is shown.
 	public void Restart ()
 	{
-		Dying (true);
+		restarting = true;
 	}
 	
 	public override void Visible (bool b)
 	{
 		base.Visible (b);
-		if(b)Dying (false);
+		if(b)restarting = false;
 	}
 	
 	protected override void Contact (Collider other, bool on)
 	{
 		if(other.tag == "Circle")
 		{
-			if(on)arenaControlEndless.CircleContactOn (other);
-			else arenaControlEndless.CircleContactOff ();
+			if(!on)arenaControlEndless.CircleContactOff ();
+			else if(!restarting)arenaControlEndless.CircleContactOn (other);
 		}
 		if(other.GetComponent (typeof(SetRadiusForGigant)))
 		{

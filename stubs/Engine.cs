@@ -423,7 +423,8 @@ namespace UnityEngine
 			}
 		}
 
-		// Every pair of active, enabled sphere colliders that starts or stops overlapping.
+		// Every pair of active, enabled sphere colliders that stops or starts overlapping, in that
+		// order.
 		static void Triggers()
 		{
 			List<SphereCollider> colliders = ActiveObjects.SelectMany(g => g.components).OfType<SphereCollider>().Where(c => c.enabled).ToList();
@@ -432,11 +433,11 @@ namespace UnityEngine
 				for (int j = i + 1; j < colliders.Count; j++)
 					if (Overlap(colliders[i], colliders[j]))
 						now.Add((colliders[i], colliders[j]));
-			foreach ((SphereCollider a, SphereCollider b) in now.Where(p => !touching.Contains(p)).ToList())
-				Trigger("OnTriggerEnter", a, b);
 			foreach ((SphereCollider a, SphereCollider b) in touching.Where(p => !now.Contains(p)).ToList())
 				if (a.enabled && b.enabled && a.gameObject.activeInHierarchy && b.gameObject.activeInHierarchy)
 					Trigger("OnTriggerExit", a, b);
+			foreach ((SphereCollider a, SphereCollider b) in now.Where(p => !touching.Contains(p)).ToList())
+				Trigger("OnTriggerEnter", a, b);
 			touching = now;
 		}
 

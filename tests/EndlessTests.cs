@@ -58,8 +58,10 @@ public class EndlessTests
 		Assert.Equal("DISTANCE 0", Text("distance"));
 		Assert.Equal(-72, Find("Killer").transform.position.x);
 		Assert.Equal(-26.35f, Find("PlayerArea").transform.position.x, 3);
-		Wait(0.6f);
 		Heard.Clear();
+		Tap();
+		Tap();
+		Wait(0.6f);
 		Cross(2);
 		Assert.Equal(new[] { "sound Cross", "sound Cross" }, Heard);
 		Assert.Equal("DISTANCE 2", Text("distance"));
