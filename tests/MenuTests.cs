@@ -4,12 +4,25 @@ using static Play;
 
 public class MenuTests
 {
+	static void Modes(bool keepPrefs = false)
+	{
+		Start("Main", keepPrefs);
+		Press("title");
+		Wait(0.2f);
+	}
+
+	// The menu as it opens after a level: at the level picker.
+	static void Picker()
+	{
+		PlayerPrefs.SetInt("view", 2);
+		Start("Main", true);
+		Wait(0.1f);
+	}
+
 	[Fact]
 	public void TitleTapShowsTheModes()
 	{
-		Start("Main");
-		Press("title");
-		Wait(0.2f);
+		Modes();
 		Assert.True(Shown("Modes"));
 		Assert.False(Shown("Logo"));
 	}
@@ -17,9 +30,7 @@ public class MenuTests
 	[Fact]
 	public void ArrowsCycleTheModesBothWays()
 	{
-		Start("Main");
-		Press("title");
-		Wait(0.2f);
+		Modes();
 		Press("arrowRight");
 		Assert.True(Shown("drunk"));
 		Assert.False(Shown("classic"));
@@ -32,9 +43,7 @@ public class MenuTests
 	[Fact]
 	public void LevelPickerOpensAndGoesBack()
 	{
-		Start("Main");
-		Press("title");
-		Wait(0.2f);
+		Modes();
 		Press("pickLevel");
 		Assert.True(Shown("level1"));
 		Assert.False(Shown("Modes"));
@@ -47,9 +56,7 @@ public class MenuTests
 	public void ViewTwoOpensThePickerOnceThenTheLogo()
 	{
 		Start("Main");
-		PlayerPrefs.SetInt("view", 2);
-		Start("Main", true);
-		Wait(0.1f);
+		Picker();
 		Assert.True(Shown("Levels"));
 		Assert.False(Shown("Logo"));
 		Start("Main", true);
@@ -60,9 +67,7 @@ public class MenuTests
 	public void FirstLevelButtonLoadsLevel1()
 	{
 		Start("Main");
-		PlayerPrefs.SetInt("view", 2);
-		Start("Main", true);
-		Wait(0.1f);
+		Picker();
 		Press("level1");
 		Assert.Equal(new[] { "sound Checkpoint", "scene Level1" }, Heard);
 		Assert.Equal("Level1", Engine.scene);
@@ -72,16 +77,12 @@ public class MenuTests
 	public void LockedLevelButtonDoesNothingUntilUnlocked()
 	{
 		Start("Main");
-		PlayerPrefs.SetInt("view", 2);
-		Start("Main", true);
-		Wait(0.1f);
+		Picker();
 		Assert.Equal("levelLocked", Sprite("level2"));
 		Press("level2");
 		Assert.Equal("Main", Engine.scene);
 		PlayerPrefs.SetInt("ClassicUnlocked", 2);
-		PlayerPrefs.SetInt("view", 2);
-		Start("Main", true);
-		Wait(0.1f);
+		Picker();
 		Assert.Equal("level2Menu", Sprite("level2"));
 		Press("level2");
 		Assert.Equal("Level2", Engine.scene);
@@ -90,16 +91,12 @@ public class MenuTests
 	[Fact]
 	public void DrunkLevelOpensOnlyAfterTheFirstLevelIsWon()
 	{
-		Start("Main");
-		Press("title");
-		Wait(0.2f);
+		Modes();
 		Press("arrowRight");
 		Press("drunkLevel1");
 		Assert.Equal("Main", Engine.scene);
 		PlayerPrefs.SetInt("ClassicUnlocked", 2);
-		Start("Main", true);
-		Press("title");
-		Wait(0.2f);
+		Modes(true);
 		Press("arrowRight");
 		Wait(0.2f);
 		Assert.Equal(1.05f, Find("drunkLevel1").transform.localScale.x, 3);
@@ -110,9 +107,7 @@ public class MenuTests
 	[Fact]
 	public void EndlessButtonShowsLoadingAndLoadsEndless()
 	{
-		Start("Main");
-		Press("title");
-		Wait(0.2f);
+		Modes();
 		Press("arrowLeft");
 		Find("endlessButton").SendMessage("IsPressed");
 		Assert.True(Shown("loading"));
@@ -125,11 +120,9 @@ public class MenuTests
 	public void MenuShowsTheRecordsOnlyOnceThereAreAny()
 	{
 		Start("Main");
-		PlayerPrefs.SetInt("view", 2);
 		PlayerPrefs.SetInt("Best1", 3);
 		PlayerPrefs.SetInt("endless1", 12);
-		Start("Main", true);
-		Wait(0.1f);
+		Picker();
 		Assert.Equal("3", Text("best1"));
 		Assert.Equal("-", Text("best2"));
 		Assert.Equal(-1, PlayerPrefs.GetInt("Best2"));
