@@ -34,7 +34,7 @@ public class BuildCircleMesh : MonoBehaviour {
 		float arc = Mathf.Max (0, endAngle - startAngle);
 		int n = Mathf.CeilToInt (segments * arc / 360);
 		vertices = new Vector3[n > 0 ? n + 1 : 0];
-		for(int i = 0; i <= n && n > 0; i++)
+		for(int i = 0; i < vertices.Length; i++)
 		{
 			float a = (startAngle + arc * i / n) * Mathf.Deg2Rad;
 			vertices[i] = new Vector3 (r * Mathf.Sin (a), -r * Mathf.Cos (a), 0);

@@ -24,7 +24,7 @@ public class PathAnimator : MonoBehaviour
 	{
 		position = value;
 		float along = position * (points.Length - 1);
-		int i = Mathf.CeilToInt(along) - 1 < 0 ? 0 : Mathf.CeilToInt(along) - 1;
+		int i = along >= points.Length - 1 ? points.Length - 2 : (int)along;
 		transform.localPosition = Vector3.Lerp(points[i], points[i + 1], along - i);
 	}
 

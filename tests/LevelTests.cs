@@ -88,7 +88,11 @@ public class LevelTests
 		Assert.Equal(new[] { "sound Cross", "sound Checkpoint", "sound Erase" }, Heard);
 		Assert.Equal(2, PlayerPrefs.GetFloat("saveNr1"));
 		Assert.Equal(-1, PlayerPrefs.GetInt("saveDirection1"));
-		Wait(1);
+		Assert.NotEmpty(Find("C1").GetComponent<BuildCircleMesh>().vertices);
+		Wait(0.8f);
+		Assert.Empty(Find("C1").GetComponent<BuildCircleMesh>().vertices);
+		Assert.Equal(0, Find("C1").transform.Find("Animation").localScale.x);
+		Wait(0.2f);
 		Assert.False(Shown("1"));
 		Assert.Equal(1, Find("C2").transform.Find("Animation").localScale.x);
 	}
