@@ -208,7 +208,7 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
 		internal object wait;
-		internal double since;
+		internal float since;
 		internal int frame;
 		internal bool done;
 	}
@@ -284,8 +284,12 @@ namespace UnityEngine
 			Message("Update");
 			Message("OnGUI");
 			foreach (Coroutine co in routines.ToList())
-				if (!co.done && (!Alive(co.owner) ? co.done = true : Ready(co)))
+			{
+				if (!Alive(co.owner))
+					co.done = true;
+				else if (!co.done && Ready(co))
 					Step(co);
+			}
 			routines.RemoveAll(co => co.done);
 			Message("LateUpdate");
 			foreach (Animation a in ActiveObjects.SelectMany(g => g.components).OfType<Animation>().ToList())

@@ -8,7 +8,7 @@ using System.Linq;
 namespace UnityEngine
 {
 	public enum Space { World, Self }
-	public enum KeyCode { None, Escape }
+	public enum KeyCode { Escape }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public enum RuntimePlatform { WindowsPlayer, Android }
 
@@ -103,7 +103,6 @@ namespace UnityEngine
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public Vector3(float x, float y) : this(x, y, 0) { }
 
-		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
 		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
@@ -258,7 +257,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static RuntimePlatform platform = RuntimePlatform.Android;
+		public static RuntimePlatform platform = RuntimePlatform.WindowsPlayer;
 		public static int targetFrameRate = -1;
 
 		// Both load at the end of the frame.
@@ -360,7 +359,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isPlaying { get { return playing != null; } }
 		public void Play(string name) { playing = this[name]; }
 
 		internal void Tick(float deltaTime)
