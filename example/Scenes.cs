@@ -153,18 +153,14 @@ public static class Scenes
 	// finish.
 	static void Level(int world, bool drunk)
 	{
-		GameObject arena = Obj("PlayerArea"), player = Obj("Player", arena, 0, -4.4f, tag: "Player");
-		GameObject helper = Obj("FollowHelper", arena, 0, -5);
+		GameObject arena = Obj("PlayerArea");
+		Transform helper = Player<PlayerControl>(arena);
 		Add<ArenaControl>(arena, a => { a.worldNrString = world.ToString(); a.drunk = drunk; a.choosenDirection = 1; });
-		Add<PlayerControl>(player).followHelper = helper.transform;
-		Collider(player, 1.5f);
-		Add<Renderer>(player);
-		Add<ParticleSystem>(player);
 
 		GameObject cam = Obj("Main Camera");
 		cam.transform.position = new Vector3(0, 0, -10);
 		Add<BasicCamSetup>(cam).target = arena.transform;
-		Add<camFollow>(cam, c => { c.arena = arena.transform; c.player = helper.transform; });
+		Add<camFollow>(cam, c => { c.arena = arena.transform; c.player = helper; });
 		Add<GetEvents>(Sprite("touchBox", null, -8, 12, "touch"));
 		Add<deathsControl>(Text("deaths", null, 0, 12, ""), d => d.drunk = drunk);
 		Add<BestScoreControl>(Text("best", null, 6, 12, ""), b => b.drunk = drunk);
@@ -230,17 +226,13 @@ public static class Scenes
 	// starts at -72 and follows.
 	static void Endless()
 	{
-		GameObject arena = Obj("PlayerArea", null, -26.35f, 0), player = Obj("Player", arena, 0, -4.4f, tag: "Player");
-		GameObject helper = Obj("FollowHelper", arena, 0, -5);
-		Add<PlayerControlEndless>(player).followHelper = helper.transform;
-		Collider(player, 1.5f);
-		Add<Renderer>(player);
-		Add<ParticleSystem>(player);
+		GameObject arena = Obj("PlayerArea", null, -26.35f, 0);
+		Transform helper = Player<PlayerControlEndless>(arena);
 
 		GameObject cam = Obj("Main Camera");
 		cam.transform.position = new Vector3(-26.35f, 0, -10);
 		Add<BasicCamSetupEndless>(cam).target = arena.transform;
-		Add<camFollow>(cam, c => { c.arena = arena.transform; c.player = helper.transform; });
+		Add<camFollow>(cam, c => { c.arena = arena.transform; c.player = helper; });
 		Add<bgEndlessAntiRot>(Obj("background")).cam = cam.transform;
 		bestControl best = Add<bestControl>(Text("record", null, 0, 12, ""));
 		distControl distance = Add<distControl>(Text("distance", null, -6, 12, ""), d => d.bestControl = best);
@@ -301,6 +293,18 @@ public static class Scenes
 		if (rotor)
 			Add<RotateMe>(Sprite("rotor", circle, 0, 0, "rotor"));
 		return root.transform;
+	}
+
+	// The player under the arena, 0.6 inside the rim and touching within 1.5 of itself, and the
+	// point on the rim that the camera may follow.
+	static Transform Player<T>(GameObject arena) where T : PlayerControl
+	{
+		GameObject player = Obj("Player", arena, 0, -4.4f, tag: "Player"), helper = Obj("FollowHelper", arena, 0, -5);
+		Add<T>(player).followHelper = helper.transform;
+		Collider(player, 1.5f);
+		Add<Renderer>(player);
+		Add<ParticleSystem>(player);
+		return helper.transform;
 	}
 
 	// A checkpoint on the circle: the player touches it once on the inner side.
