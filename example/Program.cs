@@ -55,7 +55,9 @@ public static class Program
 				path = t.name + "/" + path;
 			TextMesh text = g.GetComponent<TextMesh>();
 			tk2dBaseSprite sprite = g.GetComponent<tk2dBaseSprite>();
-			Console.WriteLine("  " + path + " " + g.transform.position + (text != null ? " \"" + text.text + "\"" : "") + (sprite != null ? " [" + sprite.spriteName + "]" : ""));
+			Collider collider = g.GetComponent<Collider>();
+			Console.WriteLine("  " + path + " " + g.transform.position + (text != null ? " \"" + text.text + "\"" : "") + (sprite != null ? " [" + sprite.spriteName + "]" : "")
+				+ (g.tag != "Untagged" ? " tag " + g.tag : "") + (collider != null && !collider.enabled ? " (collider off)" : ""));
 		}
 	}
 }
