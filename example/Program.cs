@@ -2,16 +2,18 @@ using System;
 using System.Globalization;
 using UnityEngine;
 
-// The start: does the engine's part for the game's scripts. Registers the scenes, loads one
-// (default Main) and reads commands from standard input, one a line, until its end or quit:
-// tap [X Y], press NAME, back, wait SECONDS, show.
+// The start: does the engine's part for the game's scripts. Keeps the prefs in prefs.txt, registers
+// the scenes, loads one (default Main), runs its first frame and reads commands from standard input,
+// one a line, until its end or quit: tap [X Y], press NAME, back, wait SECONDS, show.
 public static class Program
 {
 	public static void Main(string[] args)
 	{
+		PlayerPrefs.KeepIn("prefs.txt");
 		Scenes.Register();
 		Engine.Log = Console.WriteLine;
 		Engine.Load(args.Length > 0 ? args[0] : "Main");
+		Engine.Frame();
 		for (string line; !Engine.quit && (line = Console.ReadLine()) != null;)
 		{
 			string[] word = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -45,6 +47,8 @@ public static class Program
 
 	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
+	static string Rgba(Color c) { return string.Format(" colour ({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", c.r, c.g, c.b, c.a); }
+
 	static void Show()
 	{
 		Console.WriteLine("scene " + Engine.scene);
@@ -56,7 +60,10 @@ public static class Program
 			TextMesh text = g.GetComponent<TextMesh>();
 			tk2dBaseSprite sprite = g.GetComponent<tk2dBaseSprite>();
 			Collider collider = g.GetComponent<Collider>();
-			Console.WriteLine("  " + path + " " + g.transform.position + (text != null ? " \"" + text.text + "\"" : "") + (sprite != null ? " [" + sprite.spriteName + "]" : "")
+			Renderer renderer = g.GetComponent<Renderer>();
+			string colour = sprite != null && !sprite.color.Equals(new Color(1, 1, 1, 1)) ? Rgba(sprite.color)
+				: renderer != null && renderer.material.HasProperty("_TintColor") ? Rgba(renderer.material.GetColor("_TintColor")) : "";
+			Console.WriteLine("  " + path + " " + g.transform.position + (text != null ? " \"" + text.text + "\"" : "") + (sprite != null ? " [" + sprite.spriteName + "]" : "") + colour
 				+ (g.tag != "Untagged" ? " tag " + g.tag : "") + (collider != null && !collider.enabled ? " (collider off)" : ""));
 		}
 	}

@@ -1,8 +1,10 @@
 // Stand-in for the Unity engine (namespace UnityEngine), part 2: transforms, vectors and
-// rotations, time, input, application, prefs (kept in memory) and the plain components that the
-// game's scripts use. Only the members that they call; nothing is drawn or heard.
+// rotations, time, input, application, prefs (kept in memory, or in a file that the host names) and
+// the plain components that the game's scripts use. Only the members that they call; nothing is drawn or heard.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 
 namespace UnityEngine
@@ -281,13 +283,31 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+		static string file;
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static int GetInt(string key) { return values.TryGetValue(key, out object v) && v is int i ? i : 0; }
 		public static float GetFloat(string key) { return values.TryGetValue(key, out object v) && v is float f ? f : 0; }
-		public static void SetInt(string key, int value) { values[key] = value; }
-		public static void SetFloat(string key, float value) { values[key] = value; }
-		public static void DeleteKey(string key) { values.Remove(key); }
-		public static void DeleteAll() { values.Clear(); }
+		public static void SetInt(string key, int value) { values[key] = value; Write(); }
+		public static void SetFloat(string key, float value) { values[key] = value; Write(); }
+		public static void DeleteKey(string key) { values.Remove(key); Write(); }
+		public static void DeleteAll() { values.Clear(); Write(); }
+
+		/// <summary>Host part: keeps the prefs in a file, a line each (key, int or float, value, split
+		/// by tabs), as the device keeps them between launches. Reads it now if it is there.</summary>
+		public static void KeepIn(string path)
+		{
+			file = path;
+			if (!File.Exists(path))
+				return;
+			foreach (string[] word in File.ReadAllLines(path).Select(l => l.Split('\t')).Where(w => w.Length == 3))
+				values[word[0]] = word[1] == "int" ? int.Parse(word[2], CultureInfo.InvariantCulture) : (object)float.Parse(word[2], CultureInfo.InvariantCulture);
+		}
+
+		static void Write()
+		{
+			if (file != null)
+				File.WriteAllLines(file, values.Select(p => p.Key + "\t" + (p.Value is int ? "int" : "float") + "\t" + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
+		}
 	}
 
 	public class Collider : Component
@@ -321,6 +341,7 @@ namespace UnityEngine
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 		public void SetColor(string name, Color color) { colors[name] = color; }
 		public Color GetColor(string name) { return colors.TryGetValue(name, out Color c) ? c : default(Color); }
+		public bool HasProperty(string name) { return colors.ContainsKey(name); }
 	}
 
 	public class ParticleSystem : Component
