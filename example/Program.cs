@@ -47,8 +47,6 @@ public static class Program
 
 	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-	static string Rgba(Color c) { return string.Format(" colour ({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", c.r, c.g, c.b, c.a); }
-
 	static void Show()
 	{
 		Console.WriteLine("scene " + Engine.scene);
@@ -61,8 +59,8 @@ public static class Program
 			tk2dBaseSprite sprite = g.GetComponent<tk2dBaseSprite>();
 			Collider collider = g.GetComponent<Collider>();
 			Renderer renderer = g.GetComponent<Renderer>();
-			string colour = sprite != null && !sprite.color.Equals(new Color(1, 1, 1, 1)) ? Rgba(sprite.color)
-				: renderer != null && renderer.material.HasProperty("_TintColor") ? Rgba(renderer.material.GetColor("_TintColor")) : "";
+			string colour = sprite != null && !sprite.color.Equals(new Color(1, 1, 1, 1)) ? " " + sprite.color
+				: renderer != null && renderer.material.HasProperty("_TintColor") ? " " + renderer.material.GetColor("_TintColor") : "";
 			Console.WriteLine("  " + path + " " + g.transform.position + (text != null ? " \"" + text.text + "\"" : "") + (sprite != null ? " [" + sprite.spriteName + "]" : "") + colour
 				+ (g.tag != "Untagged" ? " tag " + g.tag : "") + (collider != null && !collider.enabled ? " (collider off)" : ""));
 		}

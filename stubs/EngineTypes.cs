@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (namespace UnityEngine), part 2: transforms, vectors and
 // rotations, time, input, application, prefs (kept in memory, or in a file that the host names) and
-// the plain components that the game's scripts use. Only the members that they call; nothing is drawn or heard.
+// the plain components that the game's scripts use. Only the members that they call; nothing is
+// drawn or heard.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -140,7 +141,7 @@ namespace UnityEngine
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
 		public static implicit operator Color(Vector4 v) { return new Color(v.x, v.y, v.z, v.w); }
-		public override string ToString() { return string.Format("RGBA({0:0.###}, {1:0.###}, {2:0.###}, {3:0.###})", r, g, b, a); }
+		public override string ToString() { return string.Format("RGBA({0:0.##}, {1:0.##}, {2:0.##}, {3:0.##})", r, g, b, a); }
 	}
 
 	public struct Quaternion
