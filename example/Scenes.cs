@@ -200,7 +200,7 @@ public static class Scenes
 		Add<rotateRotator>(rotator, r => { r.path = path; r.positionOnPath = 0.5f; });
 		Collider(rotator, 0.5f);
 		Add<pathControl>(Obj("pathControl", section2, 16, 12)).patha = path;
-		Add<ExternalControlExampleJS>(Obj("pathButtons", section2, 16, 12));
+		Add<ExternalControlExampleJS>(Obj("pathButtons", section2, 16, 12)).patha = path;
 
 		GameObject c3 = Circle("C3", null, 20.6f, 0, 5), inside = Obj("insideSpike", c3);
 		Add<InsideSpike>(inside);

@@ -6,8 +6,8 @@ using Boo.Lang.Runtime;
 [Serializable]
 public class ExternalControlExampleJS : MonoBehaviour
 {
-	private GameObject patha;
-	private GameObject pathb;
+	public GameObject patha;
+	public GameObject pathb;
 	private GameObject usePath;
 	public virtual  void Start()
 	{

@@ -79,5 +79,6 @@ public class SpikeControl : MonoBehaviour
 			}
 			open = false;
 		}
+		go.collider.enabled = false;
 	}
 }

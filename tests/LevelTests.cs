@@ -210,6 +210,12 @@ public class LevelTests
 		Assert.True(spike.GetComponent<tk2dSpriteAnimator>().IsPlaying("SpikeOpen"));
 		Wait(1);
 		Assert.False(spike.enabled);
+		// Erasing the section while the spike is open closes it for good.
+		Wait(1);
+		Assert.True(spike.enabled);
+		Find("finish").GetComponent<FinishControl>().DestroyBehind();
+		Engine.Frame();
+		Assert.False(spike.enabled);
 	}
 
 	[Fact]
