@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class ArenaControl : MonoBehaviour
@@ -136,13 +135,13 @@ public class ArenaControl : MonoBehaviour
 			{
 				inside = false;
 				childPlayerControl.GoOutside();
-				SoundManager.PlaySFX( SoundManager.Load( RuntimeServices.op_Addition( "InOut", soundDrunkD ) ) );
+				SoundManager.PlaySFX( SoundManager.Load( "InOut" + soundDrunkD ) );
 			}
 			else
 			{
 				inside = true;
 				childPlayerControl.GoInside();
-				SoundManager.PlaySFX( SoundManager.Load( RuntimeServices.op_Addition( "InOut", soundDrunkD ) ) );
+				SoundManager.PlaySFX( SoundManager.Load( "InOut" + soundDrunkD ) );
 			}
 		else
 		{
@@ -171,7 +170,7 @@ public class ArenaControl : MonoBehaviour
 			Quaternion q0 = tr.rotation;
 			q0.eulerAngles = p1;
 			tr.rotation = q0;
-			SoundManager.PlaySFX( SoundManager.Load( RuntimeServices.op_Addition( "Cross", soundDrunkD ) ) );
+			SoundManager.PlaySFX( SoundManager.Load( "Cross" + soundDrunkD ) );
 			if( movingLevel )
 				tr.parent = contactedCollider.gameObject.transform;
 		}
@@ -189,7 +188,7 @@ public class ArenaControl : MonoBehaviour
 	{
 		if( !dying )
 		{
-			SoundManager.PlaySFX( SoundManager.Load( RuntimeServices.op_Addition( "Death", soundDrunkD ) ) );
+			SoundManager.PlaySFX( SoundManager.Load( "Death" + soundDrunkD ) );
 			camFol.Pause( true );
 			childPlayerControl.Dying( true );
 			getEvents.BlockInput();
@@ -279,14 +278,14 @@ public class ArenaControl : MonoBehaviour
 	
 	public virtual  void Save( Collider saveCollider )
 	{
-		SoundManager.PlaySFX( SoundManager.Load( RuntimeServices.op_Addition( "Checkpoint", soundDrunkD ) ) );
+		SoundManager.PlaySFX( SoundManager.Load( "Checkpoint" + soundDrunkD ) );
 		lastSaveCollider = saveCollider;
 		saveNr = ( ( SaveControl )saveCollider.transform.GetComponent( typeof( SaveControl ) ) ).saveNr;
-		PlayerPrefs.SetFloat( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveNr", worldNrString ), drunkString ), (float)saveNr );
+		PlayerPrefs.SetFloat( "saveNr" + worldNrString + drunkString, (float)saveNr );
 		lastAngle = angle;
-		PlayerPrefs.SetFloat( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveAngle", worldNrString ), drunkString ), lastAngle );
+		PlayerPrefs.SetFloat( "saveAngle" + worldNrString + drunkString, lastAngle );
 		lastDirection = direction;
-		PlayerPrefs.SetInt( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveDirection", worldNrString ), drunkString ), lastDirection );
+		PlayerPrefs.SetInt( "saveDirection" + worldNrString + drunkString, lastDirection );
 	}
 	
 	public virtual  void makeSaveCollider( Collider saveCollider )
@@ -296,19 +295,19 @@ public class ArenaControl : MonoBehaviour
 	
 	public virtual  void CreatePlayerPrefs()
 	{
-		if( !PlayerPrefs.HasKey( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveNr", worldNrString ), drunkString ) ) )
-			PlayerPrefs.SetFloat( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveNr", worldNrString ), drunkString ), (float)1 );
-		if( !PlayerPrefs.HasKey( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveAngle", worldNrString ), drunkString ) ) )
-			PlayerPrefs.SetFloat( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveAngle", worldNrString ), drunkString ), (float)0 );
-		if( !PlayerPrefs.HasKey( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveDirection", worldNrString ), drunkString ) ) )
-			PlayerPrefs.SetInt( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveDirection", worldNrString ), drunkString ), 1 );
+		if( !PlayerPrefs.HasKey( "saveNr" + worldNrString + drunkString ) )
+			PlayerPrefs.SetFloat( "saveNr" + worldNrString + drunkString, (float)1 );
+		if( !PlayerPrefs.HasKey( "saveAngle" + worldNrString + drunkString ) )
+			PlayerPrefs.SetFloat( "saveAngle" + worldNrString + drunkString, (float)0 );
+		if( !PlayerPrefs.HasKey( "saveDirection" + worldNrString + drunkString ) )
+			PlayerPrefs.SetInt( "saveDirection" + worldNrString + drunkString, 1 );
 	}
 	
 	public virtual  void DeleteAllPrefs()
 	{
-		PlayerPrefs.DeleteKey( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveDirection", worldNrString ), drunkString ) );
-		PlayerPrefs.DeleteKey( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveAngle", worldNrString ), drunkString ) );
-		PlayerPrefs.DeleteKey( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveNr", worldNrString ), drunkString ) );
+		PlayerPrefs.DeleteKey( "saveDirection" + worldNrString + drunkString );
+		PlayerPrefs.DeleteKey( "saveAngle" + worldNrString + drunkString );
+		PlayerPrefs.DeleteKey( "saveNr" + worldNrString + drunkString );
 	}
 	
 	public virtual  void RestartLevelPrefs()
@@ -319,9 +318,9 @@ public class ArenaControl : MonoBehaviour
 	
 	public virtual  void Load()
 	{
-		saveNr = (int)PlayerPrefs.GetFloat( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveNr", worldNrString ), drunkString ) );
-		lastAngle = PlayerPrefs.GetFloat( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveAngle", worldNrString ), drunkString ) );
-		lastDirection = PlayerPrefs.GetInt( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveDirection", worldNrString ), drunkString ) );
+		saveNr = (int)PlayerPrefs.GetFloat( "saveNr" + worldNrString + drunkString );
+		lastAngle = PlayerPrefs.GetFloat( "saveAngle" + worldNrString + drunkString );
+		lastDirection = PlayerPrefs.GetInt( "saveDirection" + worldNrString + drunkString );
 		loadSaveNr = saveNr;
 		Component[] saveControls = (SaveControl[])UnityEngine.Object.FindObjectsOfType( typeof( SaveControl ) );
 		for( int index = 0; index < saveControls.Length; index++ )
@@ -335,9 +334,9 @@ public class ArenaControl : MonoBehaviour
 	
 	public virtual  void MakeNewPrefabs( float nr )
 	{
-		PlayerPrefs.SetFloat( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveNr", worldNrString ), drunkString ), nr );
-		PlayerPrefs.SetFloat( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveAngle", worldNrString ), drunkString ), choosenAngle );
-		PlayerPrefs.SetInt( RuntimeServices.op_Addition( RuntimeServices.op_Addition( "saveDirection", worldNrString ), drunkString ), (int)( ( float )choosenDirection ) );
+		PlayerPrefs.SetFloat( "saveNr" + worldNrString + drunkString, nr );
+		PlayerPrefs.SetFloat( "saveAngle" + worldNrString + drunkString, choosenAngle );
+		PlayerPrefs.SetInt( "saveDirection" + worldNrString + drunkString, (int)( ( float )choosenDirection ) );
 	}
 	
 	public virtual  void Main()
