@@ -67,8 +67,8 @@ public class ArenaControl : MonoBehaviour
 			drunkString = string.Empty;
 			soundDrunkD = string.Empty;
 		}
-		deathsControlP = (deathsControl)UnityEngine.Object.FindObjectOfType( typeof( deathsControl ) );
-		camFol = (camFollow)UnityEngine.Object.FindObjectOfType( typeof( camFollow ) );
+		deathsControlP = (deathsControl)FindObjectOfType( typeof( deathsControl ) );
+		camFol = (camFollow)FindObjectOfType( typeof( camFollow ) );
 		getEvents = (BasicCamSetup)GameObject.Find( "Main Camera" ).GetComponent( typeof( BasicCamSetup ) );
 		childPlayerControl = (PlayerControl)transform.FindChild( "Player" ).GetComponent( typeof( PlayerControl ) );
 		childPlayer = transform.FindChild( "Player" );
@@ -90,7 +90,7 @@ public class ArenaControl : MonoBehaviour
 	public virtual  void LateUpdate()
 	{
 		if( !pause )
-			tr.RotateAround( new Vector3( tr.position.x, tr.position.y, (float)0 ), tr.forward, direction * speed * Time.smoothDeltaTime );
+			tr.RotateAround( new Vector3( tr.position.x, tr.position.y, 0 ), tr.forward, direction * speed * Time.smoothDeltaTime );
 	}
 	
 	public virtual  void Pressed()
@@ -112,7 +112,7 @@ public class ArenaControl : MonoBehaviour
 	
 	public virtual  void CircleContactOn( Collider col )
 	{
-		if( ( !firstTime ) )
+		if( !firstTime )
 		{
 			contactedCollider = col;
 			canChange = true;
@@ -130,7 +130,7 @@ public class ArenaControl : MonoBehaviour
 	
 	public virtual  void Changes()
 	{
-		if( ( !inContact ) )
+		if( !inContact )
 			if( inside )
 			{
 				inside = false;
@@ -166,7 +166,7 @@ public class ArenaControl : MonoBehaviour
 			tr.position = p0;
 			direction = -direction;
 			speed = ( ( Circle )contactedCollider.GetComponent( typeof( Circle ) ) ).speed;
-			Vector3 p1 = new Vector3( (float)0, (float)0, -angle );
+			Vector3 p1 = new Vector3( 0, 0, -angle );
 			Quaternion q0 = tr.rotation;
 			q0.eulerAngles = p1;
 			tr.rotation = q0;
@@ -180,7 +180,7 @@ public class ArenaControl : MonoBehaviour
 	
 	public virtual  void CheckIfDead()
 	{
-		if( ( !inside && inContact ) )
+		if( !inside && inContact )
 			StartCoroutine_Auto( Die() );
 	}
 	
@@ -270,7 +270,7 @@ public class ArenaControl : MonoBehaviour
 		this.direction = direction;
 		childPlayerControl.CheckR( r );
 		childPlayerControl.AdjustFollowHelper( r );
-		Vector3 p1 = new Vector3( (float)0, (float)0, -angle );
+		Vector3 p1 = new Vector3( 0, 0, -angle );
 		Quaternion q0 = tr.rotation;
 		q0.eulerAngles = p1;
 		tr.rotation = q0;
@@ -281,7 +281,7 @@ public class ArenaControl : MonoBehaviour
 		SoundManager.PlaySFX( SoundManager.Load( "Checkpoint" + soundDrunkD ) );
 		lastSaveCollider = saveCollider;
 		saveNr = ( ( SaveControl )saveCollider.transform.GetComponent( typeof( SaveControl ) ) ).saveNr;
-		PlayerPrefs.SetFloat( "saveNr" + worldNrString + drunkString, (float)saveNr );
+		PlayerPrefs.SetFloat( "saveNr" + worldNrString + drunkString, saveNr );
 		lastAngle = angle;
 		PlayerPrefs.SetFloat( "saveAngle" + worldNrString + drunkString, lastAngle );
 		lastDirection = direction;
@@ -296,9 +296,9 @@ public class ArenaControl : MonoBehaviour
 	public virtual  void CreatePlayerPrefs()
 	{
 		if( !PlayerPrefs.HasKey( "saveNr" + worldNrString + drunkString ) )
-			PlayerPrefs.SetFloat( "saveNr" + worldNrString + drunkString, (float)1 );
+			PlayerPrefs.SetFloat( "saveNr" + worldNrString + drunkString, 1 );
 		if( !PlayerPrefs.HasKey( "saveAngle" + worldNrString + drunkString ) )
-			PlayerPrefs.SetFloat( "saveAngle" + worldNrString + drunkString, (float)0 );
+			PlayerPrefs.SetFloat( "saveAngle" + worldNrString + drunkString, 0 );
 		if( !PlayerPrefs.HasKey( "saveDirection" + worldNrString + drunkString ) )
 			PlayerPrefs.SetInt( "saveDirection" + worldNrString + drunkString, 1 );
 	}
@@ -322,10 +322,10 @@ public class ArenaControl : MonoBehaviour
 		lastAngle = PlayerPrefs.GetFloat( "saveAngle" + worldNrString + drunkString );
 		lastDirection = PlayerPrefs.GetInt( "saveDirection" + worldNrString + drunkString );
 		loadSaveNr = saveNr;
-		Component[] saveControls = (SaveControl[])UnityEngine.Object.FindObjectsOfType( typeof( SaveControl ) );
+		SaveControl[] saveControls = (SaveControl[])FindObjectsOfType( typeof( SaveControl ) );
 		for( int index = 0; index < saveControls.Length; index++ )
 		{
-			if( ( ( SaveControl )saveControls[ index ] ).saveNr == loadSaveNr )
+			if( saveControls[ index ].saveNr == loadSaveNr )
 				locationToMoveTo = saveControls[ index ].transform.parent.transform;
 		}
 		Circle circle1 = ( Circle )locationToMoveTo.transform.GetComponent( typeof( Circle ) );
@@ -336,7 +336,7 @@ public class ArenaControl : MonoBehaviour
 	{
 		PlayerPrefs.SetFloat( "saveNr" + worldNrString + drunkString, nr );
 		PlayerPrefs.SetFloat( "saveAngle" + worldNrString + drunkString, choosenAngle );
-		PlayerPrefs.SetInt( "saveDirection" + worldNrString + drunkString, (int)( ( float )choosenDirection ) );
+		PlayerPrefs.SetInt( "saveDirection" + worldNrString + drunkString, (int)choosenDirection );
 	}
 	
 	public virtual  void Main()

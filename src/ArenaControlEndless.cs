@@ -237,7 +237,7 @@ public class ArenaControlEndless : MonoBehaviour
 
 
 		myInstance = PoolManager.Pools ["pool"].Spawn (genCircle1);
-		if( (RotateMe) myInstance.GetComponentInChildren (typeof(RotateMe)))
+		if( myInstance.GetComponentInChildren (typeof(RotateMe)))
 			((RotateMe) myInstance.GetComponentInChildren (typeof(RotateMe))).Restart (); 
 		myInstance.position = new Vector3 (-21.24693f, 25, 0);
 		endPos = myInstance.position;
@@ -263,9 +263,9 @@ public class ArenaControlEndless : MonoBehaviour
 			SpeedUp ();
 			myInstance = PoolManager.Pools ["pool"].Spawn (ballsGen [Random.Range (0, ballsGen.Length)]);
 			distControl.Add();
-			if( (RotateMe) myInstance.GetComponentInChildren (typeof(RotateMe)))
+			if( myInstance.GetComponentInChildren (typeof(RotateMe)))
 				((RotateMe) myInstance.GetComponentInChildren (typeof(RotateMe))).Restart ();
-			if((RestartEndless) myInstance.GetComponentInChildren (typeof(RestartEndless)))
+			if(myInstance.GetComponentInChildren (typeof(RestartEndless)))
 				((RestartEndless) myInstance.GetComponentInChildren (typeof(RestartEndless))).Restart ();
 			myInstance.position = new Vector3 (b.x + r + 0.1f, -25, 0);
 			endPos = myInstance.position;
@@ -291,9 +291,9 @@ public class ArenaControlEndless : MonoBehaviour
 					endPos.y = b.y;
 					StartCoroutine (CreateAnimation (myInstance, myInstance.position, endPos, 0.13f));
 				}
-				if( (RotateMe) myInstance.GetComponentInChildren (typeof(RotateMe)))
+				if( myInstance.GetComponentInChildren (typeof(RotateMe)))
 					((RotateMe) myInstance.GetComponentInChildren (typeof(RotateMe))).Restart ();
-				if((RestartEndless) myInstance.GetComponentInChildren (typeof(RestartEndless)))
+				if(myInstance.GetComponentInChildren (typeof(RestartEndless)))
 					((RestartEndless) myInstance.GetComponentInChildren (typeof(RestartEndless))).Restart ();
 				genType = !genType;
 			}
@@ -467,14 +467,13 @@ public class ArenaControlEndless : MonoBehaviour
 	{
 		loadSaveNr = saveNr;
 		
-		Component[] saveControl = null;
-		saveControl = (SaveControl[])FindObjectsOfType(typeof(SaveControl));
+		SaveControl[] saveControl = (SaveControl[])FindObjectsOfType(typeof(SaveControl));
 		for (int i = 0; i < saveControl.Length; i++) {
-			if (((SaveControl)saveControl [i]).saveNr == loadSaveNr) {
-				locationToMoveTo = (Transform) ((SaveControl)saveControl [i]).transform.parent.transform;
+			if (saveControl [i].saveNr == loadSaveNr) {
+				locationToMoveTo = saveControl [i].transform.parent.transform;
 			}
 		}
-		Circle circle1 = (Circle) ((Transform) locationToMoveTo.transform).GetComponent (typeof(Circle));
+		Circle circle1 = (Circle)locationToMoveTo.transform.GetComponent (typeof(Circle));
 
 		Move (circle1.centerX, circle1.centerY, circle1.r, circle1.speed, lastDirection, lastAngle);
 		

@@ -24,9 +24,9 @@ public class Colorchanger : MonoBehaviour {
 			if (colorR > 244)dir1 = -1;
 			if (colorR < 170)dir1 = 1;
 			
-		    colorR += dir1 * 1 ;
+		    colorR += dir1;
 			
-            renderer.material.SetColor("_TintColor", new Color(0, ((float)colorR)/255, 1, ((float)244)/255));
+            renderer.material.SetColor("_TintColor", new Color(0, colorR/255f, 1, 244f/255));
 			
             yield return new WaitForSeconds(0.01f);
 		}

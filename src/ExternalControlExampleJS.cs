@@ -19,18 +19,18 @@ public class ExternalControlExampleJS : MonoBehaviour
 	{
 		if( usePath == null )
 			return;
-		if( GUILayout.Button( "START", new GUILayoutOption[ 0] ) )
+		if( GUILayout.Button( "START" ) )
 			usePath.SendMessage( "Play" );
-		if( GUILayout.Button( "PAUSE", new GUILayoutOption[ 0] ) )
+		if( GUILayout.Button( "PAUSE" ) )
 			usePath.SendMessage( "Pause" ); 
-		if( GUILayout.Button( "STOP", new GUILayoutOption[ 0] ) )
+		if( GUILayout.Button( "STOP" ) )
 			usePath.SendMessage( "Stop" );
-		if( GUILayout.Button( "PLAY FROM HALFWAY", new GUILayoutOption[ 0] ) )
+		if( GUILayout.Button( "PLAY FROM HALFWAY" ) )
 		{
-			usePath.SendMessage( "Seek", (object)( 0.5f ) );
+			usePath.SendMessage( "Seek", 0.5f );
 			usePath.SendMessage( "Play" );
 		}
-		if( GUILayout.Button( "SWITCH", new GUILayoutOption[ 0] ) )
+		if( GUILayout.Button( "SWITCH" ) )
 		{
 			usePath.SendMessage( "Stop" );
 			if( usePath == patha )
@@ -39,7 +39,7 @@ public class ExternalControlExampleJS : MonoBehaviour
 				usePath = patha;
 			usePath.SendMessage( "Play" );
 		}
-		if( GUILayout.Button( "REVERSE", new GUILayoutOption[ 0] ) )
+		if( GUILayout.Button( "REVERSE" ) )
 			usePath.SendMessage( "Reverse" );
 	}
 	

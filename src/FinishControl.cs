@@ -90,9 +90,9 @@ public class FinishControl : MonoBehaviour {
 		// takes 38 steps.
 		while(transform.parent.transform.localScale.x < 20)
 		{
-			transform.parent.transform.localScale=new Vector3 (transform.parent.transform.localScale.x+((float)0.5), transform.parent.transform.localScale.y+((float)0.5),transform.parent.transform.localScale.z);
-			arena.transform.localScale=new Vector3 (arena.transform.localScale.x, arena.transform.localScale.y+((float)0.5),arena.transform.localScale.z);
-			arena.transform.localScale=new Vector3 (arena.transform.localScale.x+((float)0.5), arena.transform.localScale.y,arena.transform.localScale.z);
+			transform.parent.transform.localScale=new Vector3 (transform.parent.transform.localScale.x+0.5f, transform.parent.transform.localScale.y+0.5f,transform.parent.transform.localScale.z);
+			arena.transform.localScale=new Vector3 (arena.transform.localScale.x, arena.transform.localScale.y+0.5f,arena.transform.localScale.z);
+			arena.transform.localScale=new Vector3 (arena.transform.localScale.x+0.5f, arena.transform.localScale.y,arena.transform.localScale.z);
 		
 			yield return new WaitForSeconds(0.01f);
 		}

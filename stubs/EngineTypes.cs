@@ -400,11 +400,9 @@ namespace UnityEngine
 		public static void DrawCube(Vector3 center, Vector3 size) { }
 	}
 
-	public class GUILayoutOption { }
-
 	// Nothing is drawn, so no button is ever clicked.
 	public static class GUILayout
 	{
-		public static bool Button(string text, params GUILayoutOption[] options) { return false; }
+		public static bool Button(string text) { return false; }
 	}
 }
