@@ -157,19 +157,17 @@ public class ArenaControl : MonoBehaviour
 		if( canChange )
 		{
 			angle = childPlayerControl.CheckAngle();
-			float x = contactedCollider.transform.position.x;
 			Vector3 position = tr.position;
-			position.x = x;
+			position.x = contactedCollider.transform.position.x;
 			tr.position = position;
-			Vector3 p0 = tr.position;
-			p0.y = contactedCollider.transform.position.y;
-			tr.position = p0;
+			position = tr.position;
+			position.y = contactedCollider.transform.position.y;
+			tr.position = position;
 			direction = -direction;
 			speed = ( ( Circle )contactedCollider.GetComponent( typeof( Circle ) ) ).speed;
-			Vector3 p1 = new Vector3( 0, 0, -angle );
-			Quaternion q0 = tr.rotation;
-			q0.eulerAngles = p1;
-			tr.rotation = q0;
+			Quaternion rotation = tr.rotation;
+			rotation.eulerAngles = new Vector3( 0, 0, -angle );
+			tr.rotation = rotation;
 			SoundManager.PlaySFX( SoundManager.Load( "Cross" + soundDrunkD ) );
 			if( movingLevel )
 				tr.parent = contactedCollider.gameObject.transform;
@@ -211,12 +209,12 @@ public class ArenaControl : MonoBehaviour
 				Vector3 position = tr.localPosition;
 				position.x = 0;
 				tr.localPosition = position;
-				Vector3 p1 = tr.localPosition;
-				p1.y = 0;
-				tr.localPosition = p1;
-				Vector3 r0 = tr.localScale;
-				r0.x = 1;
-				tr.localScale = r0;
+				position = tr.localPosition;
+				position.y = 0;
+				tr.localPosition = position;
+				Vector3 scale = tr.localScale;
+				scale.x = 1;
+				tr.localScale = scale;
 			}
 			childPlayerControl.Visible( true );
 			dying = false;
@@ -260,20 +258,18 @@ public class ArenaControl : MonoBehaviour
 	public virtual  void Move( float x, float y, float r, float speed, int direction, float angle )
 	{
 		this.speed = speed;
-		float x1 = x;
 		Vector3 position = tr.position;
-		position.x = x1;
+		position.x = x;
 		tr.position = position;
-		Vector3 p0 = tr.position;
-		p0.y = y;
-		tr.position = p0;
+		position = tr.position;
+		position.y = y;
+		tr.position = position;
 		this.direction = direction;
 		childPlayerControl.CheckR( r );
 		childPlayerControl.AdjustFollowHelper( r );
-		Vector3 p1 = new Vector3( 0, 0, -angle );
-		Quaternion q0 = tr.rotation;
-		q0.eulerAngles = p1;
-		tr.rotation = q0;
+		Quaternion rotation = tr.rotation;
+		rotation.eulerAngles = new Vector3( 0, 0, -angle );
+		tr.rotation = rotation;
 	}
 	
 	public virtual  void Save( Collider saveCollider )

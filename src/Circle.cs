@@ -63,7 +63,7 @@ public class Circle : MonoBehaviour {
 		// endAngle of 360 takes 40 steps, at most one per frame.
 		while (buildCircleMesh.endAngle > 0) {
 			buildCircleMesh.startAngle += 2;
-			buildCircleMesh.endAngle -= 3 * (3);
+			buildCircleMesh.endAngle -= 9;
 			
 			yield return new WaitForSeconds (0.001f);
 		}

@@ -14,7 +14,6 @@ public class LevelButtonControl : MonoBehaviour {
 	
 	void Start () {
 	
-		bool unblockAllB = true;
 		// Playable when levelNr ≤ ClassicUnlocked. unblockAll opens the level but keeps the locked
 		// sprite.
 		if(levelNr <= PlayerPrefs.GetInt("ClassicUnlocked"))
@@ -22,7 +21,7 @@ public class LevelButtonControl : MonoBehaviour {
 			locked = false;
 			mySprite.SetSprite ("level" + levelNr.ToString()+"Menu");
 		}
-		if(unblockAll == unblockAllB)locked = false;
+		if(unblockAll)locked = false;
 	}
 	
 	public void IsPressed () {

@@ -10,10 +10,9 @@ public class TapButton : MonoBehaviour
 	public virtual void Start () {}
 	public virtual IEnumerator IsPressed ()
 	{
-		var num = 1000;
 		var v = transform.parent.transform.position;
 		// Only x changes; y and z are kept.
-		v.x = num;
+		v.x = 1000;
 		transform.parent.transform.position = v;
 		yield return new WaitForSeconds(0.1f);
 		modes.SetActive(true);

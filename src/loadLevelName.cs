@@ -30,7 +30,6 @@ public class loadLevelName : MonoBehaviour
 	
 	public void Start () 
 	{
-		bool b = true;
 		drunkBlockAnim = PlayerPrefs.GetInt("drunk1block"+levelNr.ToString()+help);
 		// Levels up to the ClassicUnlocked count are open, e.g. 3 opens levels 1 to 3.
 		if(levelNr <= PlayerPrefs.GetInt("ClassicUnlocked"))
@@ -47,7 +46,7 @@ public class loadLevelName : MonoBehaviour
 			}
 		}
 		// unblockAll only unlocks, without the grow or full-size scale.
-		if(unblockAll == b)
+		if(unblockAll)
 			locked = false;
 	}
 	

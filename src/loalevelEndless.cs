@@ -24,7 +24,6 @@ public class loalevelEndless : MonoBehaviour {
 
 	public void Start () {
 	
-		bool bol = true;
 		drunkBlockAnim = PlayerPrefs.GetInt("drunk1block"+levelNr.ToString()+help);
 		if(PlayerPrefs.GetInt("ClassicUnlocked") > unblockHelp)
 		{
@@ -40,7 +39,7 @@ public class loalevelEndless : MonoBehaviour {
 			}
 		
 		}
-		if(unblockAll == bol) locked = false;
+		if(unblockAll) locked = false;
 	
 	}
 
