@@ -77,7 +77,7 @@ public class ArenaControl : MonoBehaviour
 		if( deletePrefs )
 		{
 			DeleteAllPrefs();
-			MakeNewPrefabs( loadSaveNr );
+			MakeNewPrefs( loadSaveNr );
 		}
 	}
 	
@@ -309,7 +309,7 @@ public class ArenaControl : MonoBehaviour
 	public virtual  void RestartLevelPrefs()
 	{
 		DeleteAllPrefs();
-		MakeNewPrefabs( 1f );
+		MakeNewPrefs( 1f );
 	}
 	
 	public virtual  void Load()
@@ -328,7 +328,7 @@ public class ArenaControl : MonoBehaviour
 		Move( circle1.centerX, circle1.centerY, circle1.r, circle1.speed, lastDirection, lastAngle );
 	}
 	
-	public virtual  void MakeNewPrefabs( float nr )
+	public virtual  void MakeNewPrefs( float nr )
 	{
 		PlayerPrefs.SetFloat( "saveNr" + worldNrString + drunkString, nr );
 		PlayerPrefs.SetFloat( "saveAngle" + worldNrString + drunkString, choosenAngle );

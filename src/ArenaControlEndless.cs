@@ -102,7 +102,7 @@ public class ArenaControlEndless : MonoBehaviour
 		re = (restartEndlessGen)FindObjectOfType(typeof(restartEndlessGen));
 		if (deletePrefs) {
 			DeleteAllPrefs ();
-			MakeNewPrefabs (loadSaveNr);
+			MakeNewPrefs (loadSaveNr);
 		}
 
 	}
@@ -480,7 +480,7 @@ public class ArenaControlEndless : MonoBehaviour
 		
 	}
 	
-	public virtual void MakeNewPrefabs (float nr)
+	public virtual void MakeNewPrefs (float nr)
 	{
 	}
 	

@@ -10,7 +10,7 @@ public class Circle : MonoBehaviour {
 	public int angle;
 
 	private BuildCircleMesh buildCircleMesh;
-	private Component[] animators;
+	private Component[] spikeControls;
 	private Component[] openCloseSpikes;
 	private Component[] saveAnimations;
 	public bool canGenerate = true;
@@ -18,7 +18,7 @@ public class Circle : MonoBehaviour {
 	
 	void Awake()
 	{
-		animators = GetComponentsInChildren (typeof (SpikeControl));
+		spikeControls = GetComponentsInChildren (typeof (SpikeControl));
 		openCloseSpikes = GetComponentsInChildren (typeof (OpenCloseSpikes));	
 		saveAnimations = GetComponentsInChildren (typeof (SaveAnimation));
 		
@@ -55,7 +55,7 @@ public class Circle : MonoBehaviour {
 			StartCoroutine (anim.UnAnimate ());
 		}
 		
-		foreach (SpikeControl spike in animators) {			
+		foreach (SpikeControl spike in spikeControls) {			
 			spike.SpikeEndOff ();			
 		}
 		

@@ -20,7 +20,7 @@ public class FinishControl : MonoBehaviour {
 	private BasicCamSetup getEvents;
 	private GameObject arena;
 	private ArenaControl arenaControl;
-	private deathsControl deathsContolP;
+	private deathsControl deathsControlP;
 	public bool drunk;
 	private string drunkString;
 	
@@ -30,7 +30,7 @@ public class FinishControl : MonoBehaviour {
 		else drunkString = string.Empty;
 		// The previous section is the object named saveNr − 1, so saveNr 3 finds "2".
 		if(saveNr > 1)behindNr = (saveNr-1).ToString();
-		deathsContolP = (deathsControl)FindObjectOfType (typeof (deathsControl));
+		deathsControlP = (deathsControl)FindObjectOfType (typeof (deathsControl));
 		arenaControl = (ArenaControl)FindObjectOfType(typeof(ArenaControl));
 		arena = GameObject.Find("PlayerArea");
 		getEvents = (BasicCamSetup)GameObject.Find ("Main Camera").GetComponent (typeof (BasicCamSetup));
@@ -67,7 +67,7 @@ public class FinishControl : MonoBehaviour {
 	public void ResetLevel ()
 	{
 		arenaControl.RestartLevelPrefs ();
-		deathsContolP.Reset ();
+		deathsControlP.Reset ();
 	}
 	
 	public void Animate ()

@@ -3,7 +3,7 @@ using UnityEngine;
 public class KillerControl : MonoBehaviour {
 
 	public Transform tr;
-	private Transform camX;
+	private Transform cam;
 	private bool canGo;
 	
 	void Awake()
@@ -14,7 +14,7 @@ public class KillerControl : MonoBehaviour {
 	
 	void Start () {
 	
-		camX = GameObject.Find ("Main Camera").transform;
+		cam = GameObject.Find ("Main Camera").transform;
 	
 	}
 	
@@ -24,9 +24,9 @@ public class KillerControl : MonoBehaviour {
 		{
 			// Never trails the camera by more than 45 units, and moves right at 9 units per
 			// second.
-			if(tr.position.x < camX.position.x - 45)
+			if(tr.position.x < cam.position.x - 45)
 			{
-				tr.position = new Vector3(camX.position.x - 45,tr.position.y,tr.position.z);
+				tr.position = new Vector3(cam.position.x - 45,tr.position.y,tr.position.z);
 			}
 			tr.position = new Vector3(tr.position.x+9*Time.deltaTime, tr.position.y, tr.position.z);
 		}
